@@ -133,6 +133,7 @@ namespace IEStuff
         private System.Windows.Forms.Label labelDelete2;
         private System.Windows.Forms.ProgressBar progressBarDeleteFiles;
         private System.Windows.Forms.Label labelHistoryItems;
+        private System.Windows.Forms.PictureBox pictureBox1;
 
         #endregion controls
 
@@ -229,6 +230,7 @@ namespace IEStuff
             this.labelMyList = new System.Windows.Forms.Label();
             this.listViewMyListURL = new System.Windows.Forms.ListView();
             this.tabControl1 = new System.Windows.Forms.TabControl();
+            this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.tabPageDeleteAll.SuspendLayout();
             this.tabRecent.SuspendLayout();
             this.tabPageCookies.SuspendLayout();
@@ -237,6 +239,7 @@ namespace IEStuff
             this.panel2.SuspendLayout();
             this.tabPageURLHistory.SuspendLayout();
             this.tabControl1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.SuspendLayout();
             // 
             // tabPageDeleteAll
@@ -1065,6 +1068,19 @@ namespace IEStuff
             this.tabControl1.TabIndex = 0;
             this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
             // 
+            // pictureBox1
+            // 
+            this.pictureBox1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.pictureBox1.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.pictureBox1.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
+            this.pictureBox1.Location = new System.Drawing.Point(822, 2);
+            this.pictureBox1.Name = "pictureBox1";
+            this.pictureBox1.Size = new System.Drawing.Size(20, 18);
+            this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            this.pictureBox1.TabIndex = 1;
+            this.pictureBox1.TabStop = false;
+            this.pictureBox1.Click += new System.EventHandler(this.pictureBox1_Click);
+            // 
             // IERecordsForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -1072,6 +1088,7 @@ namespace IEStuff
             this.BackColor = System.Drawing.Color.White;
             this.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("$this.BackgroundImage")));
             this.ClientSize = new System.Drawing.Size(848, 409);
+            this.Controls.Add(this.pictureBox1);
             this.Controls.Add(this.tabControl1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
@@ -1096,6 +1113,7 @@ namespace IEStuff
             this.tabPageURLHistory.ResumeLayout(false);
             this.tabPageURLHistory.PerformLayout();
             this.tabControl1.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             this.ResumeLayout(false);
         }
 
