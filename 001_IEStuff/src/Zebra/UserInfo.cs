@@ -95,7 +95,7 @@ namespace Zebra
                         {
                             if (File.Exists(sIniFile))
                             {
-                                if (!inis.ModifyValue("Data", "no", "firstrun"))
+                                if (!inis.ModifyValue("Data", "firstrun", "no"))
                                 {
                                     MessageBox.Show("ModifyValue returned false", "error");
                                 }
