@@ -1059,7 +1059,7 @@ namespace IEStuff
             this.tabControl1.Controls.Add(this.tabRecent);
             this.tabControl1.Controls.Add(this.tabPageDeleteAll);
             this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tabControl1.ItemSize = new System.Drawing.Size(120, 0);
+            this.tabControl1.ItemSize = new System.Drawing.Size(120, 18);
             this.tabControl1.Location = new System.Drawing.Point(0, 0);
             this.tabControl1.Multiline = true;
             this.tabControl1.Name = "tabControl1";
@@ -1443,7 +1443,7 @@ namespace IEStuff
         private void buttonDeleteMyList_Click(object sender, System.EventArgs e)
         {
             bool restored = false;
-            foreach (ListViewItem item in listViewMyListURL.Items)
+            foreach (ListViewItem item in new ArrayList(listViewMyListURL.Items))
             {
                 if (item.Checked)
                 {
@@ -1607,7 +1607,7 @@ namespace IEStuff
         private void buttonDeleteRecent_Click(object sender, System.EventArgs e)
         {
             this.Cursor = Cursors.WaitCursor;
-            foreach (ListViewItem item in listViewRecent.Items)
+            foreach (ListViewItem item in new ArrayList(listViewRecent.Items))
             {
                 if (item.Checked)
                 {
@@ -1633,8 +1633,10 @@ namespace IEStuff
         {
             // The list is cleared first, so repeated clicks do not add the same index files twice.
             // DeleteHistoryIndexDat works on exactly this list, so that deletion only covers files
-            // found by the last scan.
+            // found by the last scan. The link lists are emptied too, as every file of the scan
+            // adds to them.
             HistoryIndexFiles.Clear();
+            Routines.ClearLinks();
 
             DirectoryInfo Hist = new DirectoryInfo(HistDir);
             DirectoryInfo[] HistDirs = Hist.GetDirectories();
@@ -2206,7 +2208,7 @@ namespace IEStuff
         private void buttonDeleteCookies_Click(object sender, System.EventArgs e)
         {
             this.Cursor = Cursors.WaitCursor;
-            foreach (ListViewItem item in listViewCookies.Items)
+            foreach (ListViewItem item in new ArrayList(listViewCookies.Items))
             {
                 if (item.Checked)
                 {
