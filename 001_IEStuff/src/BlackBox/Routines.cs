@@ -106,9 +106,9 @@ namespace BlackBox.Data
             using (FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
             {
                 data = new byte[fs.Length];
-                int read = 0;
-                while (read < data.Length)
-                { read += fs.Read(data, read, data.Length - read); }
+                int read = 0, n;
+                while (read < data.Length && (n = fs.Read(data, read, data.Length - read)) > 0)
+                { read += n; }
             }
 
             if (data.Length <= SIGNATURE.Length || Encoding.ASCII.GetString(data, 0, SIGNATURE.Length + 1) != SIGNATURE + "\0")
