@@ -101,6 +101,28 @@ namespace IEStuff.Tests
             { item.Checked = rows.Contains(item.Index); }
         }
 
+        /// <summary>
+        /// Clicks and returns the captions of the message boxes that the click opens, closing each.
+        /// </summary>
+        private string[] ClickThroughMessages(string name)
+        {
+            var captions = new System.Collections.Generic.List<string>();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray())
+                    {
+                        captions.Add(box.Text);
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                Click(name);
+            }
+            return captions.ToArray();
+        }
+
         private string[] TypedURLs()
         {
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(IERecordsForm.REG_URL))
@@ -179,6 +201,16 @@ namespace IEStuff.Tests
             Check("listViewIndexDat", 3);
             Click("buttonStoreCacheURL");
             Assert.Equal(new[] { "http://example.org/style.css" }, Rows("listViewMyListURL", 1));
+        }
+
+        [Fact]
+        public void AMissingIndexFileIsReportedAndLeavesTheFormReady()
+        {
+            Open();
+            Assert.Equal(new[] { "Error" }, ClickThroughMessages("buttonCacheIndexDat"));
+            Assert.Equal(new[] { "Error" }, ClickThroughMessages("buttonCookiesIndexDat"));
+            Assert.Equal(Cursors.Default, form.Cursor);
+            Assert.False(Find<Button>("buttonStoreCacheURL").Enabled);
         }
 
         [Fact]
@@ -262,8 +294,6 @@ namespace IEStuff.Tests
             File.WriteAllText(InDir("CookiesDir", "user@example[1].txt"), "id\n42\nexample.org/\n");
             File.WriteAllText(InDir("RecentDir", "a.lnk"), "");
             File.WriteAllText(InDir("RecentDir", "b.lnk"), "");
-            Click("buttonHistory");
-            Assert.Equal(new[] { "http://a.example/" }, Rows("listViewHistory", 1));
 
             Find<TabControl>("tabControl1").SelectedIndex = 5;
             Click("buttonAllDeleteAllSelectedFiles");

@@ -1939,6 +1939,9 @@ namespace IEStuff
             if (checkBoxAllHistoryIndexDat.Checked)
             {
                 int del, reboot;
+                // The history folders are scanned first, so their files are known even when the
+                // history page was never shown.
+                buttonHistory_Click(null, null);
                 DeleteHistoryIndexDat(false, out del, out reboot);
                 // The history page is re-scanned with a null sender so its list reflects the files
                 // that remain after deletion.
@@ -2105,7 +2108,14 @@ namespace IEStuff
             // The cookie index is copied to TEMP and parsed from the copy, so the live file is
             // only touched by the copy. The copy is overwritten each time and removed when the
             // form closes.
-            File.Copy(CookieIndexDat, CookieIndexDatCopy, true);
+            try
+            { File.Copy(CookieIndexDat, CookieIndexDatCopy, true); }
+            catch (IOException ex)
+            {
+                this.Cursor = System.Windows.Forms.Cursors.Default;
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
 
             Routines.ReadCookiesIndexDat(CookieIndexDatCopy);
 
@@ -2306,7 +2316,14 @@ namespace IEStuff
             this.Cursor = Cursors.WaitCursor;
             // The live cache index.dat is copied to TEMP and parsed from that copy. This copy is
             // also removed when the form closes.
-            File.Copy(CacheIndexDat, CacheIndexDatCopy, true);
+            try
+            { File.Copy(CacheIndexDat, CacheIndexDatCopy, true); }
+            catch (IOException ex)
+            {
+                this.Cursor = System.Windows.Forms.Cursors.Default;
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
 
             Routines.ReadIndexDat(CacheIndexDatCopy, false);
             SetListViewIndexDat();
