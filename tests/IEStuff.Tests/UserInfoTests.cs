@@ -1,8 +1,10 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using BlackBox;
 using Ini;
+using Microsoft.Win32;
 using Xunit;
 using Zebra;
 
@@ -73,6 +75,14 @@ namespace IEStuff.Tests
         public void BrowsersOfTheStartMenuAreJoinedWithHashes()
         {
             Assert.Equal("Internet Explorer#", UserInfo.FindAllBrowsers());
+
+            const string plain = @"SOFTWARE\Clients\StartMenuInternet\Plain";
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(plain))
+            { key.SetValue(null, "Plain Browser"); }
+            try
+            { Assert.Equal(new[] { "", "Internet Explorer", "Plain Browser" }, UserInfo.FindAllBrowsers().Split('#').OrderBy(name => name).ToArray()); }
+            finally
+            { Registry.LocalMachine.DeleteSubKeyTree(plain); }
         }
 
         [Fact]

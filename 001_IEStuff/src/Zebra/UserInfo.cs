@@ -257,7 +257,7 @@ namespace Zebra
             {
                 string[] subkey_names = key.GetSubKeyNames();
                 // Uninstall entries without a DisplayName are dropped.
-                var users = subkey_names.Select(a => new { x = a, r = key.OpenSubKey(a) }).Select(a => new { Application = a.r.GetValue("DisplayName") }).ToList().FindAll(c => c.Application != null);
+                var users = subkey_names.Select(a => { using (RegistryKey r = key.OpenSubKey(a)) { return new { Application = r.GetValue("DisplayName") }; } }).ToList().FindAll(c => c.Application != null);
 
                 users.ForEach(c => { sb.AppendLine(string.Format("AppName: {0}", c.Application.ToString())); });
             }
@@ -391,15 +391,20 @@ namespace Zebra
                 // The display name comes from each client key's default value, and the command and
                 // icon come from its subkeys.
                 browser.Name = (string)browserKey.GetValue(null);
+                // A client without the command or icon subkey keeps a null path.
                 RegistryKey browserKeyPath = browserKey.OpenSubKey(@"shell\open\command");
-                browser.Path = (string)browserKeyPath.GetValue(null);
+                browser.Path = (string)browserKeyPath?.GetValue(null);
                 RegistryKey browserIconPath = browserKey.OpenSubKey(@"DefaultIcon");
-                browser.IconPath = (string)browserIconPath.GetValue(null);
+                browser.IconPath = (string)browserIconPath?.GetValue(null);
+                browserKeyPath?.Close();
+                browserIconPath?.Close();
+                browserKey.Close();
                 browsers.Add(browser);
                 // Names are joined with '#', leaving a trailing '#'. For example, two browsers
                 // give "A#B#".
                 sb.Append(System.IO.Path.GetFileNameWithoutExtension(browser.Name.ToString()) + "#");
             }
+            startMenuWebClients.Close();
             return sb.ToString();
         }
 
@@ -416,8 +421,8 @@ namespace Zebra
                 while (i < addr.Length)
                 {
                     
-                    // Each host gets a 10 ms timeout, so slow replies count as failures.
-                    reply = p.Send(addr[i].ToString(), 10);
+                    // Each host gets a 1 s timeout; a slower reply counts as a failure.
+                    reply = p.Send(addr[i].ToString(), 1000);
 
                     if (reply.Status != IPStatus.Success)
                             count++;             
