@@ -28,8 +28,8 @@ namespace IEStuff
  
         public struct histlink
         {
-            public string Entry;
             public string URL;
+            public string ValueName;
         }
 
         public static SortedList<int, histlink> historylinks = new SortedList<int, histlink>();
@@ -1242,8 +1242,8 @@ namespace IEStuff
                 count++;
                 li = new ListViewItem(count.ToString(), 0);
                 li.Checked = false;
-                li.SubItems.Add(hl.Entry);
                 li.SubItems.Add(hl.URL);
+                li.SubItems.Add(hl.ValueName);
                 listViewURL.Items.Add(li);
             }
 
@@ -1442,15 +1442,15 @@ namespace IEStuff
 
         private void buttonDeleteMyList_Click(object sender, System.EventArgs e)
         {
-            bool restored = false;
+            bool removed = false;
             foreach (ListViewItem item in new ArrayList(listViewMyListURL.Items))
             {
                 if (item.Checked)
                 {
                     listViewMyListURL.Items.Remove(item);
-                    restored = true;}
+                    removed = true;}
                 }
-            if (restored)
+            if (removed)
             {
                 // The file is deleted and rewritten from the rows that remain, so the file always
                 // matches the list. It is then read back by GetListMyURL, which renumbers the
@@ -1476,23 +1476,23 @@ namespace IEStuff
             // registry contents. Its keys run 1..n in the order the value names are returned.
             historylinks.Clear();
 
-            using (RegistryKey cryKey = Registry.CurrentUser.OpenSubKey(REG_URL))
+            using (RegistryKey typedURLsKey = Registry.CurrentUser.OpenSubKey(REG_URL))
             {
                 // When the TypedURLs key does not exist yet, it is created empty under the
                 // Internet Explorer key, so the second open below can succeed. Only a missing
                 // parent key stops the read with an error.
-                if (cryKey == null)
+                if (typedURLsKey == null)
                 {
-                    using (RegistryKey marKey = Registry.CurrentUser.OpenSubKey(REG_URL_SHORT, true))
+                    using (RegistryKey explorerKey = Registry.CurrentUser.OpenSubKey(REG_URL_SHORT, true))
                     {
 
-                        if (marKey == null)
+                        if (explorerKey == null)
                         {
                             MessageBox.Show("The registry entry for " + REG_URL_SHORT + " does not exist!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return;
                         }
 
-                        marKey.CreateSubKey("TypedURLs", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                        explorerKey.CreateSubKey("TypedURLs", RegistryKeyPermissionCheck.ReadWriteSubTree);
                     }
                 }
             }
@@ -1508,7 +1508,7 @@ namespace IEStuff
                 int count = 0;
                 object value;
                 histlink li;
-                string so;
+                string url;
 
                 foreach (string valueName in valueNames)
                 {
@@ -1517,16 +1517,13 @@ namespace IEStuff
                     // values url1, url2 (empty), url3 gives two entries, numbered 1 and 2.
                     if (value != null)
                     {
-                        so = value.ToString();
-                        if (so.Length > 0)
+                        url = value.ToString();
+                        if (url.Length > 0)
                         {
                             li = new histlink();
                             count++;
-                            li.Entry = so;
-                            // Entry holds the URL text and URL holds the value name. The names are
-                            // the reverse of what they hold, and the list and delete code rely on
-                            // this exact assignment.
-                            li.URL = valueName;
+                            li.URL = url;
+                            li.ValueName = valueName;
                             historylinks.Add(count,li);
                         }
                     }
@@ -1734,27 +1731,25 @@ namespace IEStuff
 
             if (checkBoxHistoryImage.Checked)
             {
-                ListViewItem li1;
                 foreach (string key in Routines.imagelinks.Keys)
                 {
                     count++;
-                    li1 = new ListViewItem(count.ToString(), 0);
-                    li1.Checked = false;
-                    li1.SubItems.Add(key);
-                    listViewHistory.Items.Add(li1);
+                    li = new ListViewItem(count.ToString(), 0);
+                    li.Checked = false;
+                    li.SubItems.Add(key);
+                    listViewHistory.Items.Add(li);
                 }
             }
 
             if (checkBoxHistoryOther.Checked)
             {
-                ListViewItem li2;
                 foreach (string key in Routines.otherlinks.Keys)
                 {
                     count++;
-                    li2 = new ListViewItem(count.ToString(), 0);
-                    li2.Checked = false;
-                    li2.SubItems.Add(key);
-                    listViewHistory.Items.Add(li2);
+                    li = new ListViewItem(count.ToString(), 0);
+                    li.Checked = false;
+                    li.SubItems.Add(key);
+                    listViewHistory.Items.Add(li);
                 }
             }
 
@@ -1891,7 +1886,7 @@ namespace IEStuff
                         {
                             // Every value found by GetHistory is deleted by its name. Empty values
                             // were skipped there and remain in the key.
-                            key.DeleteValue(hl.URL);
+                            key.DeleteValue(hl.ValueName);
                             i++;
                         }
                     }
@@ -2119,7 +2114,7 @@ namespace IEStuff
 
             Routines.ReadCookiesIndexDat(CookieIndexDatCopy);
 
-            SetListViewCookies1();
+            SetListViewCookiesIndexDat();
             listViewCookies.Items.Clear();
             int count = 0;
             listViewCookies.SuspendLayout();
@@ -2250,7 +2245,7 @@ namespace IEStuff
             labelPersonalItems.Text = listViewMyListURL.Items.Count.ToString() + " URLs";
         }
 
-        private void SetListViewCookies1()
+        private void SetListViewCookiesIndexDat()
         {
             listViewCookies.SuspendLayout();
             listViewCookies.Columns.Clear();
@@ -2416,27 +2411,25 @@ namespace IEStuff
 
             if (checkBoxImage.Checked)
             {
-                ListViewItem li1;
                 foreach (string key in Routines.imagelinks.Keys)
                 {
                     count++;
-                    li1 = new ListViewItem(count.ToString(), 0);
-                    li1.Checked = false;
-                    li1.SubItems.Add(key);
-                    listViewIndexDat.Items.Add(li1);
+                    li = new ListViewItem(count.ToString(), 0);
+                    li.Checked = false;
+                    li.SubItems.Add(key);
+                    listViewIndexDat.Items.Add(li);
                 }
             }
 
             if (checkBoxOther.Checked)
             {
-                ListViewItem li2;
                 foreach (string key in Routines.otherlinks.Keys)
                 {
                     count++;
-                    li2 = new ListViewItem(count.ToString(), 0);
-                    li2.Checked = false;
-                    li2.SubItems.Add(key);
-                    listViewIndexDat.Items.Add(li2);
+                    li = new ListViewItem(count.ToString(), 0);
+                    li.Checked = false;
+                    li.SubItems.Add(key);
+                    listViewIndexDat.Items.Add(li);
                 }
             }
 
