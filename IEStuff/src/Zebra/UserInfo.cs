@@ -17,7 +17,6 @@ namespace Zebra
 
     public class UserInfo
     {
-        // Methods
         public UserInfo()
         {
         }
@@ -246,7 +245,7 @@ namespace Zebra
             }
         }
 
-        public static void DisplayInstalledApplications2()
+        public static void DisplayInstalledApplications()
         {
 
             StringBuilder sb = new StringBuilder();
@@ -257,9 +256,9 @@ namespace Zebra
             {
                 string[] subkey_names = key.GetSubKeyNames();
                 // Uninstall entries without a DisplayName are dropped.
-                var users = subkey_names.Select(a => { using (RegistryKey r = key.OpenSubKey(a)) { return new { Application = r.GetValue("DisplayName") }; } }).ToList().FindAll(c => c.Application != null);
+                var applications = subkey_names.Select(a => { using (RegistryKey r = key.OpenSubKey(a)) { return new { Application = r.GetValue("DisplayName") }; } }).ToList().FindAll(c => c.Application != null);
 
-                users.ForEach(c => { sb.AppendLine(string.Format("AppName: {0}", c.Application.ToString())); });
+                applications.ForEach(c => { sb.AppendLine(string.Format("AppName: {0}", c.Application.ToString())); });
             }
         }
 
@@ -422,7 +421,7 @@ namespace Zebra
                 {
                     
                     // Each host gets a 1 s timeout; a slower reply counts as a failure.
-                    reply = p.Send(addr[i].ToString(), 1000);
+                    reply = p.Send(addr[i], 1000);
 
                     if (reply.Status != IPStatus.Success)
                             count++;             
